@@ -33,8 +33,9 @@ namespace Dordenor.Player.Plugins.Ads.Droid.Tests
 			var scoped = scope.Resolve<IDroidAdsService>();
 			Assert.Same(scoped, scope.Resolve<IBaseAdsService>());
 			Assert.NotSame(scoped, service);
-			scope.Dispose();
-			Assert.Null(scoped.OnAdvertEvent);
+			var loader = Create("a").AdsLoader;
+			container.Dispose();
+			Assert.True(loader.Released);
 		}
 
 		[Fact]

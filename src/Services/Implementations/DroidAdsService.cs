@@ -147,6 +147,7 @@ namespace Dordenor.Player.Plugins.Ads.Droid.Services.Implementations
 					onAdvertEvent?.Dispose();
 					onAdvertEvent = null;
 
+					adsLoader?.Release();
 					adsLoader?.Dispose();
 					adsLoader = null;
 				}
