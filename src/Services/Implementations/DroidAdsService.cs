@@ -61,7 +61,7 @@ namespace Dordenor.Player.Plugins.Ads.Droid.Services.Implementations
 			var exoMediaSource = mediaSource as IMediaSource;
 			var exoMediaSourceFactory = mediaSourceFactory as AdsMediaSource.IMediaSourceFactory;
 
-			if (!(mediaSource is IMediaSource) || exoMediaSourceFactory == null)
+			if (exoMediaSource == null || exoMediaSourceFactory == null)
 			{
 				throw new ArgumentException("Invalid argument types passed to DroidAdsService.CreateAdsMediaSource().");
 			}
